@@ -17,7 +17,7 @@ public class GunController : MonoBehaviour {
 				player.blasterAmmo = player.blasterAmmo - 1;
 				
 				shotCounter = timeBetweenShots;
-				BulletController1 newBullet = Instantiate (bullet, firePoint.position, firePoint.rotation) as BulletController1;
+				BulletController_Blaster newBullet = Instantiate (bullet, firePoint.position, firePoint.rotation) as BulletController_Blaster;
 				newBullet.speed = bulletSpeed;
 				
 				BulletMuzzle muzzleSpawn = Instantiate (muzzle, firePoint.position, firePoint.rotation) as BulletMuzzle;
@@ -40,13 +40,13 @@ public class GunController : MonoBehaviour {
 		}
 	}
 	
-	public camMouseLook gamecamera;
+	public MouseLook gamecamera;
 	
 	public PlayerHealthManager player;
 	
 	public bool isFiring;
 	
-	public BulletController1 bullet;
+	public BulletController_Blaster bullet;
 	public BulletMuzzle muzzle;
 	
 	public float bulletSpeed;

@@ -23,6 +23,8 @@ public class MouseLook : MonoBehaviour
 
 	public MetrocatController thePlayer;
 	public MenuEvents menu;
+	// Set by a gun while it fires; GunController clears it whenever it is idle.
+	public bool cameraShake;
 
 
 	void Update () 

@@ -26,8 +26,8 @@ public class PauseMenuMetrocat : MonoBehaviour {
 	
 	void Resume ()
 	{
-		PauseUI1.SetActive(true);
-		PauseUI2.SetActive(true);
+		PauseUI1.SetActive(false);
+		PauseUI2.SetActive(false);
 		// Setting the time scale back to one restores physics and time-based motion; a scale of
 		// zero in Pause halts them.
 		Time.timeScale = 1f;

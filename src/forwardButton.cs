@@ -7,7 +7,7 @@ using UnityEngine.EventSystems;
 /// isOverFwd is true between a pointer enter and the next exit. Nothing else in this class changes
 /// it.
 /// </summary>
-public class forwardButton : MonoBehaviour
+public class forwardButton : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
 {
 	
 	//when the cursor is over the button (counts as more than 50% of it), it registers with MetroCat controller, and behaviour allows you to jump.

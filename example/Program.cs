@@ -1,0 +1,114 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The start: loads scene 0 and runs the player loop from typed commands, one per line, printing
+/// what the screen shows after each. It ends at the end of input or when the game quits.
+/// </summary>
+public static class Program
+{
+	public static void Main()
+	{
+		Scenes.Register();
+		Engine.Load(0);
+		Run(new string[0], 1);
+		Print();
+		string line;
+		while (!Engine.quit && (line = Console.ReadLine()) != null)
+		{
+			string[] w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			if (w.Length == 0)
+				continue;
+			switch (w[0].ToLowerInvariant())
+			{
+				case "wait":
+					Run(new string[0], Number(w[1]));
+					break;
+				case "hold":
+					Run(new[] { w[1].ToLowerInvariant() }, Number(w[2]));
+					Run(new string[0], 1);
+					break;
+				case "goto":
+					GameObject.Find("First Person Player").transform.position = new Vector3(Number(w[1]), Number(w[2]), Number(w[3]));
+					Run(new string[0], 1);
+					break;
+				case "mouse":
+					Input.mouseDelta = new Vector2(Number(w[1]), Number(w[2]));
+					Run(new string[0], 1);
+					Input.mouseDelta = new Vector2(0, 0);
+					break;
+				case "pointer":
+					Input.mousePosition = new Vector3(Number(w[1]), Number(w[2]), 0);
+					Run(new string[0], 1);
+					break;
+				case "show":
+					Show(w[1]);
+					continue;
+				default:
+					// Keys pressed together for one frame, then released for five.
+					Run(line.ToLowerInvariant().Split(' ', StringSplitOptions.RemoveEmptyEntries), 1);
+					Run(new string[0], 5);
+					break;
+			}
+			Print();
+		}
+	}
+
+	static int Number(string s)
+	{
+		return (int)float.Parse(s, CultureInfo.InvariantCulture);
+	}
+
+	static void Run(string[] keys, int frames)
+	{
+		Input.held = new HashSet<string>(keys);
+		for (int i = 0; i < frames && !Engine.quit; i++)
+			Engine.Frame();
+	}
+
+	static void Print()
+	{
+		GameObject body = GameObject.Find("First Person Player");
+		Console.WriteLine("scene " + Engine.sceneIndex + ", player at " + body.transform.position + (Engine.quit ? ", game quit" : ""));
+		foreach (Text t in Engine.All<Text>())
+			if (t.enabled && t.text != "" && t.color.a > 0.001f)
+				Console.WriteLine("  " + t.name + ": " + t.text + Alpha(t));
+		MenuEvents menu = GameObject.Find("Canvas").GetComponent<MenuEvents>();
+		Text[] rows = menu.optionsActive ? new[] { menu.optionsAudio, menu.optionsMusic, menu.optionsMouse } : new[] { menu.newgame, menu.options, menu.credits, menu.help, menu.quit };
+		if (menu.menuActive && !menu.helpActive && !menu.creditsActive && menu.menuSelection >= 1 && menu.menuSelection <= rows.Length)
+			Console.WriteLine("  selected: " + rows[menu.menuSelection - 1].text);
+		foreach (Image i in Engine.All<Image>())
+			if (i.enabled && i.color.a > 0.001f)
+				Console.WriteLine("  image " + i.name + Alpha(i));
+		foreach (string e in Engine.log)
+			Console.WriteLine("  " + e);
+		Engine.log.Clear();
+	}
+
+	static string Alpha(Graphic g)
+	{
+		return g.color.a < 0.999f ? string.Format(CultureInfo.InvariantCulture, " (alpha {0:0.00})", g.color.a) : "";
+	}
+
+	/// <summary>Where an object stands and what its light, renderer or sound is doing.</summary>
+	static void Show(string name)
+	{
+		GameObject o = GameObject.Find(name);
+		if (!o)
+		{
+			Console.WriteLine("  no active object " + name);
+			return;
+		}
+		string s = "  " + name + " at " + o.transform.position + ", angles " + o.transform.eulerAngles + ", scale " + o.transform.localScale;
+		if (o.GetComponent<Light>())
+			s += ", light " + o.GetComponent<Light>().intensity.ToString("0.00", CultureInfo.InvariantCulture);
+		if (o.GetComponent<Renderer>())
+			s += ", shown " + o.GetComponent<Renderer>().enabled + ", texture offset " + o.GetComponent<Renderer>().material.mainTextureOffset + " scale " + o.GetComponent<Renderer>().material.mainTextureScale;
+		if (o.GetComponent<AudioSource>())
+			s += ", volume " + o.GetComponent<AudioSource>().volume.ToString("0.00", CultureInfo.InvariantCulture);
+		Console.WriteLine(s);
+	}
+}
