@@ -137,6 +137,7 @@ public class JobTests
 		Game.Run(30);
 		Assert.Equal(10, Game.EnemyHealth());
 		Assert.Equal(1, Game.Count("sound spideroachFlesh"));
+		Assert.Equal(1, Game.Count("destroyed MuzzleFlash(Clone)"));
 
 		Game.Get<PlayerHealthManager>().blasterAmmo = 0;
 		Engine.log.Clear();
