@@ -57,12 +57,12 @@ public static class Program
 		}
 	}
 
-	static int Number(string s)
+	static float Number(string s)
 	{
-		return (int)float.Parse(s, CultureInfo.InvariantCulture);
+		return float.Parse(s, CultureInfo.InvariantCulture);
 	}
 
-	static void Run(string[] keys, int frames)
+	static void Run(string[] keys, float frames)
 	{
 		Input.held = new HashSet<string>(keys);
 		for (int i = 0; i < frames && !Engine.quit; i++)
