@@ -195,7 +195,7 @@ namespace UnityEngine
 		public static float fixedDeltaTime = 0.02f;
 	}
 
-	public enum KeyCode { A, D, E, F, S, W, Escape, Return, Space, UpArrow, DownArrow, LeftArrow, RightArrow }
+	public enum KeyCode { A, D, E, F, S, W, Escape, UpArrow, DownArrow, LeftArrow, RightArrow }
 
 	/// <summary>The host sets the keys held (Unity's key names: "w", "return", "up", "space",
 	/// plus "fire1" and "fire2") and the mouse; a key is down only in the first frame it is held.</summary>
@@ -242,7 +242,7 @@ namespace UnityEngine
 		public static void Quit() { Engine.quit = true; }
 	}
 
-	public enum CursorLockMode { None, Locked, Confined }
+	public enum CursorLockMode { None, Locked }
 
 	public static class Cursor
 	{
