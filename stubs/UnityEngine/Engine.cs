@@ -43,13 +43,19 @@ namespace UnityEngine
 		/// <summary>Takes an object and its children out of the running scene, as a prefab.</summary>
 		public static T Prefab<T>(T o) where T : Component
 		{
-			foreach (Transform t in o.GetComponentsInChildren<Transform>())
-			{
-				t.gameObject.inScene = false;
-				objects.Remove(t.gameObject);
-				components.RemoveAll(c => c.gameObject == t.gameObject);
-			}
+			TakeOut(o.transform, false);
 			return o;
+		}
+
+		/// <summary>Takes an object and all its children, active or not, out of the running scene.</summary>
+		static void TakeOut(Transform t, bool destroy)
+		{
+			t.gameObject.inScene = false;
+			t.gameObject.destroyed |= destroy;
+			objects.Remove(t.gameObject);
+			components.RemoveAll(c => c.gameObject == t.gameObject);
+			foreach (Transform child in t.children)
+				TakeOut(child, destroy);
 		}
 
 		public static IEnumerable<T> All<T>()
@@ -107,26 +113,13 @@ namespace UnityEngine
 				if (Runs(c))
 					Send(c, "Update");
 
-			foreach (Object o in pendingDestroy)
+			foreach (GameObject g in pendingDestroy)
 			{
-				if (o.destroyed)
+				if (g.destroyed)
 					continue;
-				GameObject g = o as GameObject;
-				if (g == null)
-				{
-					((Component)o).gameObject.components.Remove((Component)o);
-					components.Remove((Component)o);
-					o.destroyed = true;
-					continue;
-				}
 				log.Add("destroyed " + g.name);
 				g.transform.parent = null;
-				foreach (Transform t in g.GetComponent<Transform>().GetComponentsInChildren<Transform>())
-				{
-					t.gameObject.destroyed = true;
-					objects.Remove(t.gameObject);
-					components.RemoveAll(c => c.gameObject == t.gameObject);
-				}
+				TakeOut(g.transform, true);
 			}
 			pendingDestroy.Clear();
 			Input.previous = new HashSet<string>(Input.held);

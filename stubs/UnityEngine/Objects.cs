@@ -13,7 +13,7 @@ namespace UnityEngine
 
 		public static implicit operator bool(Object o) { return o != null && !o.destroyed; }
 
-		/// <summary>Takes effect at the end of the frame.</summary>
+		/// <summary>Takes effect at the end of the frame; the scripts destroy only whole objects.</summary>
 		public static void Destroy(Object o) { Engine.pendingDestroy.Add(o); }
 
 		public static T FindObjectOfType<T>() where T : Object
