@@ -173,10 +173,13 @@ public class JobTests
 		Game.Goto(0, 1, 20, 5);
 		Assert.True(enemy.position.z < 39.7f);
 
-		for (int i = 0; i < 45; i++)
-			Game.Goto(enemy.position.x, 1, enemy.position.z - 1.5f, 1);
+		Game.Goto(0, 1, 25, 1);
+		for (int i = 0; i < 200 && Game.Count("sound bite") == 0; i++)
+			Game.Run(1);
 		Assert.Equal(1, Game.Count("sound bite"));
-		Assert.InRange(health.currentHealth + health.healthToDraw, 87, 98);
+		Assert.True(health.DamageScreenFadeIn);
+		Game.Run(7);
+		Assert.InRange(health.currentHealth, 87, 98);
 
 		Game.Get<EnemyHealthManager>("Spideroach").HurtEnemy(20);
 		Game.Run(1);

@@ -127,15 +127,25 @@ namespace UnityEngine
 				Load(pendingScene);
 		}
 
-		/// <summary>FixedUpdate, velocities, then trigger messages for overlapping boxes.</summary>
+		/// <summary>FixedUpdate, velocities, then trigger messages for overlapping boxes. A body whose
+		/// solid (non-trigger) collider would come to overlap another object's solid collider (a
+		/// BoxCollider that is not a trigger, or a CharacterController) that it did not overlap
+		/// before stays where it was for that step: no pushing, no bounce.</summary>
 		static void FixedStep()
 		{
 			Time.deltaTime = Time.fixedDeltaTime;
 			foreach (Component c in components.ToArray())
 				if (Runs(c) && ((MonoBehaviour)c).started)
 					Send(c, "FixedUpdate");
+			List<Collider> solid = new List<Collider>(All<Collider>()).FindAll(c => !c.isTrigger);
 			foreach (Rigidbody r in All<Rigidbody>())
-				r.transform.position = r.transform.position + r.velocity * Time.fixedDeltaTime;
+			{
+				Vector3 from = r.transform.position;
+				List<Collider> before = solid.FindAll(c => Hits(r, c));
+				r.transform.position = from + r.velocity * Time.fixedDeltaTime;
+				if (solid.Exists(c => Hits(r, c) && !before.Contains(c)))
+					r.transform.position = from;
+			}
 
 			List<Collider> colliders = new List<Collider>(All<Collider>());
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
@@ -152,6 +162,14 @@ namespace UnityEngine
 				if (!now.Contains((a, b)) && !a.gameObject.destroyed && !b.gameObject.destroyed)
 					Touch(a, b, "OnTriggerExit");
 			touching = now;
+		}
+
+		static bool Hits(Rigidbody body, Collider other)
+		{
+			foreach (Component c in body.gameObject.components)
+				if (c is Collider own && !own.isTrigger && other.gameObject != body.gameObject && own.Overlaps(other))
+					return true;
+			return false;
 		}
 
 		static void Touch(Collider a, Collider b, string message)
