@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -45,8 +46,13 @@ public static class Program
 					Run(new string[0], 1);
 					break;
 				case "show":
-					Show(w[1]);
+					Show(string.Join(" ", w, 1, w.Length - 1));
 					continue;
+				case "set":
+					if (!Set(string.Join(" ", w, 1, w.Length - 3), w[w.Length - 2], w[w.Length - 1]))
+						continue;
+					Run(new string[0], 1);
+					break;
 				default:
 					// Keys pressed together for one frame, then released for five.
 					Run(line.ToLowerInvariant().Split(' ', StringSplitOptions.RemoveEmptyEntries), 1);
@@ -110,5 +116,42 @@ public static class Program
 		if (o.GetComponent<AudioSource>())
 			s += ", volume " + o.GetComponent<AudioSource>().volume.ToString("0.00", CultureInfo.InvariantCulture);
 		Console.WriteLine(s);
+		foreach (MonoBehaviour m in o.transform.GetComponentsInChildren<MonoBehaviour>())
+			if (m.gameObject == o)
+			{
+				List<string> values = new List<string>();
+				foreach (FieldInfo f in Fields(m))
+					values.Add(f.Name + " " + Convert.ToString(f.GetValue(m), CultureInfo.InvariantCulture));
+				Console.WriteLine("  " + m.GetType().Name + ": " + string.Join(", ", values));
+			}
+	}
+
+	/// <summary>A script's public bool, int, float and string fields, as the Inspector lists them.</summary>
+	static IEnumerable<FieldInfo> Fields(MonoBehaviour m)
+	{
+		foreach (FieldInfo f in m.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+			if (f.DeclaringType.Assembly != typeof(MonoBehaviour).Assembly && Array.IndexOf(new[] { typeof(bool), typeof(int), typeof(float), typeof(string) }, f.FieldType) >= 0)
+				yield return f;
+	}
+
+	/// <summary>The Inspector's tick while playing: sets the field on the first script of the
+	/// object that has it; false, with a line saying why, when there is none.</summary>
+	static bool Set(string name, string field, string value)
+	{
+		GameObject o = GameObject.Find(name);
+		if (!o)
+		{
+			Console.WriteLine("  no active object " + name);
+			return false;
+		}
+		foreach (MonoBehaviour m in o.transform.GetComponentsInChildren<MonoBehaviour>())
+			foreach (FieldInfo f in Fields(m))
+				if (m.gameObject == o && f.Name == field)
+				{
+					f.SetValue(m, Convert.ChangeType(value, f.FieldType, CultureInfo.InvariantCulture));
+					return true;
+				}
+		Console.WriteLine("  no field " + field + " on " + name);
+		return false;
 	}
 }
