@@ -6,15 +6,15 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The start: loads scene 0 and runs the player loop from typed commands, one per line, printing
+/// The start: loads scene 0 (or the scene the first argument names) and runs the player loop from typed commands, one per line, printing
 /// what the screen shows after each. It ends at the end of input or when the game quits.
 /// </summary>
 public static class Program
 {
-	public static void Main()
+	public static void Main(string[] args)
 	{
 		Scenes.Register();
-		Engine.Load(0);
+		Engine.Load(args.Length > 0 ? int.Parse(args[0]) : 0);
 		Run(new string[0], 1);
 		Print();
 		string line;
@@ -84,7 +84,7 @@ public static class Program
 				Console.WriteLine("  " + t.name + ": " + t.text + Alpha(t));
 		MenuEvents menu = GameObject.Find("Canvas").GetComponent<MenuEvents>();
 		Text[] rows = menu.optionsActive ? new[] { menu.optionsAudio, menu.optionsMusic, menu.optionsMouse } : new[] { menu.newgame, menu.options, menu.credits, menu.help, menu.quit };
-		if (menu.menuActive && !menu.helpActive && !menu.creditsActive && menu.menuSelection >= 1 && menu.menuSelection <= rows.Length)
+		if (menu.enabled && menu.menuActive && !menu.helpActive && !menu.creditsActive && menu.menuSelection >= 1 && menu.menuSelection <= rows.Length)
 			Console.WriteLine("  selected: " + rows[menu.menuSelection - 1].text);
 		foreach (Image i in Engine.All<Image>())
 			if (i.enabled && i.color.a > 0.001f)

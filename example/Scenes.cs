@@ -6,12 +6,13 @@ using UnityEngine.UI;
 /// <summary>
 /// The game's build list, built from the real scripts and wired as Unity's Inspector would:
 /// 0 the title menu, 1 the level, 2 the end screen. The README lists the level's coordinates.
+/// Scene 3, which nothing in the game loads, holds the scripts that would fight the level's own.
 /// </summary>
 public static class Scenes
 {
 	public static void Register()
 	{
-		Engine.scenes = new Action[] { Title, Level, EndScreen };
+		Engine.scenes = new Action[] { Title, Level, EndScreen, Alternatives };
 	}
 
 	static GameObject Make(string name, float x, float y, float z, Transform parent = null, bool ui = false)
@@ -279,5 +280,34 @@ public static class Scenes
 		Make("WaterSurface", 25, 0, 30).AddComponent<WaterSurface>();
 		VolumeController radio = Make("Radio", 0, 2, 0).AddComponent<VolumeController>();
 		radio.myAudio = radio.gameObject.AddComponent<AudioSource>();
+	}
+
+	/// <summary>The level with the pause menu in place of the in-game menu, the generic gun beside
+	/// the blaster, and a lift that Ladders raises inside a second ladder trigger.</summary>
+	static void Alternatives()
+	{
+		Level();
+		MenuEvents menu = GameObject.Find("Canvas").GetComponent<MenuEvents>();
+		menu.enabled = false;
+		PauseMenuMetrocat pause = Make("PauseMenu", 0, 0, 0).AddComponent<PauseMenuMetrocat>();
+		pause.menu = menu;
+		pause.PauseUI1 = Label(menu.transform, "PauseUI1", 0, 0, "PAUSED").gameObject;
+		pause.PauseUI2 = Graphic<Image>(menu.transform, "PauseUI2", 0, 0).gameObject;
+		pause.PauseUI1.SetActive(false);
+		pause.PauseUI2.SetActive(false);
+
+		GunController_Blaster blaster = GameObject.Find("Blaster").GetComponent<GunController_Blaster>();
+		GunController gun = Make("Gun", 0, 0, 0).AddComponent<GunController>();
+		gun.player = blaster.player;
+		gun.bullet = blaster.bullet;
+		gun.muzzle = blaster.muzzle;
+		gun.firePoint = blaster.firePoint;
+		gun.bulletSpeed = blaster.bulletSpeed;
+		gun.gamecamera = GameObject.Find("maincam").GetComponent<MouseLook>();
+
+		BoxCollider ladder = Box("LiftLadder", -20, 5, -20, 2);
+		ladder.size = new Vector3(2, 10, 2);
+		ladder.gameObject.tag = "Ladders";
+		Make("Lift", -20, 1, -20).AddComponent<CharacterController>().gameObject.AddComponent<Ladders>();
 	}
 }

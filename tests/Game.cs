@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -13,25 +12,14 @@ static class Game
 	public static void Load(int scene)
 	{
 		Scenes.Register();
-		Start(() => Engine.Load(scene));
-	}
-
-	/// <summary>A scene of the test's own, for the parts the level leaves out.</summary>
-	public static void Build(Action scene)
-	{
-		Engine.scenes = new[] { scene };
-		Start(() => Engine.Load(0));
-	}
-
-	static void Start(Action load)
-	{
 		Time.timeScale = 1;
 		UnityEngine.Random.InitState(1);
 		PlayerPrefs.DeleteAll();
 		Input.mouseDelta = new Vector2(0, 0);
 		Input.mousePosition = Vector3.zero;
 		Engine.quit = false;
-		load();
+		PauseMenuMetrocat.GameIsPaused = false;
+		Engine.Load(scene);
 		Run(1);
 		Engine.log.Clear();
 	}

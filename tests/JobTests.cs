@@ -405,26 +405,20 @@ public class JobTests
 	[Fact]
 	public void PauseOverlayShowsOnEscapeAndHidesOnResume()
 	{
-		GameObject[] overlay = new GameObject[2];
-		PauseMenuMetrocat pause = null;
-		Game.Build(() =>
-		{
-			overlay[0] = new GameObject("PauseUI1");
-			overlay[1] = new GameObject("PauseUI2");
-			MenuEvents menu = new GameObject("Canvas").AddComponent<MenuEvents>();
-			menu.enabled = false;
-			pause = new GameObject("PauseMenu").AddComponent<PauseMenuMetrocat>();
-			pause.PauseUI1 = overlay[0];
-			pause.PauseUI2 = overlay[1];
-			pause.menu = menu;
-		});
-		PauseMenuMetrocat.GameIsPaused = false;
+		Game.Load(3);
+		PauseMenuMetrocat pause = Game.Get<PauseMenuMetrocat>("PauseMenu");
+		GameObject[] overlay = { pause.PauseUI1, pause.PauseUI2 };
+		Transform fan = Game.At("FanSpinning");
 		Game.Press("escape");
+		float angle = fan.eulerAngles.y;
+		Game.Press("fire1", 20);
 		Assert.Equal(0f, Time.timeScale);
-		Assert.True(overlay[0].activeSelf && overlay[1].activeSelf && pause.menu.menuActive);
+		Assert.Equal(angle, fan.eulerAngles.y);
+		Assert.Equal(0, Game.Count("created Bullet(Clone)"));
+		Assert.True(overlay[0].activeSelf && overlay[1].activeSelf && Game.Get<MenuEvents>("Canvas").menuActive);
 		Game.Press("escape");
 		Assert.Equal(1f, Time.timeScale);
-		Assert.False(overlay[0].activeSelf || overlay[1].activeSelf || pause.menu.menuActive);
+		Assert.False(overlay[0].activeSelf || overlay[1].activeSelf || Game.Get<MenuEvents>("Canvas").menuActive);
 	}
 
 	[Fact]
@@ -446,14 +440,8 @@ public class JobTests
 	[Fact]
 	public void GenericGunFiresOncePerPressWithAmmoAndClearsTheShake()
 	{
-		Game.Load(1);
-		GunController_Blaster blaster = Game.Get<GunController_Blaster>("Blaster");
-		GunController gun = new GameObject("Gun").AddComponent<GunController>();
-		gun.player = blaster.player;
-		gun.bullet = blaster.bullet;
-		gun.muzzle = blaster.muzzle;
-		gun.firePoint = blaster.firePoint;
-		gun.gamecamera = Game.Get<MouseLook>("maincam");
+		Game.Load(3);
+		GunController gun = Game.Get<GunController>("Gun");
 		gun.gamecamera.cameraShake = true;
 		Game.Run(1);
 		Assert.False(gun.gamecamera.cameraShake);
@@ -477,21 +465,11 @@ public class JobTests
 	[Fact]
 	public void LaddersComponentLiftsItsObjectWhileJumpIsHeld()
 	{
-		Transform climber = null;
-		Game.Build(() =>
-		{
-			BoxCollider ladder = new GameObject("Ladder").AddComponent<BoxCollider>();
-			ladder.isTrigger = true;
-			ladder.size = new Vector3(2, 10, 2);
-			ladder.transform.position = new Vector3(0, 5, 0);
-			ladder.gameObject.tag = "Ladders";
-			climber = new GameObject("Climber").AddComponent<CharacterController>().transform;
-			climber.gameObject.AddComponent<Ladders>();
-			climber.position = new Vector3(0, 1, 0);
-		});
+		Game.Load(3);
+		Transform lift = Game.At("Lift");
 		Game.Run(3, "space");
-		Assert.Equal(2.8f, climber.position.y, 3);
+		Assert.Equal(2.8f, lift.position.y, 3);
 		Game.Run(3);
-		Assert.Equal(2.8f, climber.position.y, 3);
+		Assert.Equal(2.8f, lift.position.y, 3);
 	}
 }
