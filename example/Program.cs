@@ -6,8 +6,9 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The start: loads scene 0 (or the scene the first argument names) and runs the player loop from typed commands, one per line, printing
-/// what the screen shows after each. It ends at the end of input or when the game quits.
+/// The start: loads scene 0 (or the scene the first argument names) and runs the player loop
+/// from typed commands, one per line, printing what the screen shows after each. It ends at the
+/// end of input or when the game quits.
 /// </summary>
 public static class Program
 {
@@ -116,14 +117,21 @@ public static class Program
 		if (o.GetComponent<AudioSource>())
 			s += ", volume " + o.GetComponent<AudioSource>().volume.ToString("0.00", CultureInfo.InvariantCulture);
 		Console.WriteLine(s);
+		foreach (MonoBehaviour m in Scripts(o))
+		{
+			List<string> values = new List<string>();
+			foreach (FieldInfo f in Fields(m))
+				values.Add(f.Name + " " + Convert.ToString(f.GetValue(m), CultureInfo.InvariantCulture));
+			Console.WriteLine("  " + m.GetType().Name + ": " + string.Join(", ", values));
+		}
+	}
+
+	/// <summary>The scripts on the object itself, not on its children.</summary>
+	static IEnumerable<MonoBehaviour> Scripts(GameObject o)
+	{
 		foreach (MonoBehaviour m in o.transform.GetComponentsInChildren<MonoBehaviour>())
 			if (m.gameObject == o)
-			{
-				List<string> values = new List<string>();
-				foreach (FieldInfo f in Fields(m))
-					values.Add(f.Name + " " + Convert.ToString(f.GetValue(m), CultureInfo.InvariantCulture));
-				Console.WriteLine("  " + m.GetType().Name + ": " + string.Join(", ", values));
-			}
+				yield return m;
 	}
 
 	/// <summary>A script's public bool, int, float and string fields, as the Inspector lists them.</summary>
@@ -144,9 +152,9 @@ public static class Program
 			Console.WriteLine("  no active object " + name);
 			return false;
 		}
-		foreach (MonoBehaviour m in o.transform.GetComponentsInChildren<MonoBehaviour>())
+		foreach (MonoBehaviour m in Scripts(o))
 			foreach (FieldInfo f in Fields(m))
-				if (m.gameObject == o && f.Name == field)
+				if (f.Name == field)
 				{
 					f.SetValue(m, Convert.ChangeType(value, f.FieldType, CultureInfo.InvariantCulture));
 					return true;

@@ -31,6 +31,14 @@ public static class Scenes
 		return box;
 	}
 
+	/// <summary>A ladder trigger, 10 high, standing on the ground at x, z.</summary>
+	static void Ladder(string name, float x, float z)
+	{
+		BoxCollider ladder = Box(name, x, 5, z, 2);
+		ladder.size = new Vector3(2, 10, 2);
+		ladder.gameObject.tag = "Ladders";
+	}
+
 	static T Trigger<T>(string name, float x, float y, float z, float size) where T : Component, new()
 	{
 		return Box(name, x, y, z, size).gameObject.AddComponent<T>();
@@ -223,9 +231,7 @@ public static class Scenes
 		MonsterCloset closet = Trigger<MonsterCloset>("MonsterCloset", 10, 1, 20, 4);
 		closet.anim = closet.gameObject.AddComponent<Animator>();
 		closet.gameObject.AddComponent<AudioSource>().clip = new AudioClip("closetOpen");
-		BoxCollider ladder = Box("Ladder", -10, 5, 20, 2);
-		ladder.size = new Vector3(2, 10, 2);
-		ladder.gameObject.tag = "Ladders";
+		Ladder("Ladder", -10, 20);
 		Box("Exit", 0, 1, -40, 3).gameObject.tag = "Exit";
 
 		GameObject enemy = Make("Spideroach", 0, 1, 40);
@@ -305,9 +311,7 @@ public static class Scenes
 		gun.bulletSpeed = blaster.bulletSpeed;
 		gun.gamecamera = GameObject.Find("maincam").GetComponent<MouseLook>();
 
-		BoxCollider ladder = Box("LiftLadder", -20, 5, -20, 2);
-		ladder.size = new Vector3(2, 10, 2);
-		ladder.gameObject.tag = "Ladders";
+		Ladder("LiftLadder", -20, -20);
 		Make("Lift", -20, 1, -20).AddComponent<CharacterController>().gameObject.AddComponent<Ladders>();
 	}
 }

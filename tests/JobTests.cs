@@ -415,10 +415,10 @@ public class JobTests
 		Assert.Equal(0f, Time.timeScale);
 		Assert.Equal(angle, fan.eulerAngles.y);
 		Assert.Equal(0, Game.Count("created Bullet(Clone)"));
-		Assert.True(overlay[0].activeSelf && overlay[1].activeSelf && Game.Get<MenuEvents>("Canvas").menuActive);
+		Assert.True(overlay[0].activeSelf && overlay[1].activeSelf && pause.menu.menuActive);
 		Game.Press("escape");
 		Assert.Equal(1f, Time.timeScale);
-		Assert.False(overlay[0].activeSelf || overlay[1].activeSelf || Game.Get<MenuEvents>("Canvas").menuActive);
+		Assert.False(overlay[0].activeSelf || overlay[1].activeSelf || pause.menu.menuActive);
 	}
 
 	[Fact]

@@ -137,7 +137,8 @@ namespace UnityEngine
 			foreach (Component c in components.ToArray())
 				if (Runs(c) && ((MonoBehaviour)c).started)
 					Send(c, "FixedUpdate");
-			List<Collider> solid = new List<Collider>(All<Collider>()).FindAll(c => !c.isTrigger);
+			List<Collider> colliders = new List<Collider>(All<Collider>());
+			List<Collider> solid = colliders.FindAll(c => !c.isTrigger);
 			foreach (Rigidbody r in All<Rigidbody>())
 			{
 				Vector3 from = r.transform.position;
@@ -147,7 +148,6 @@ namespace UnityEngine
 					r.transform.position = from;
 			}
 
-			List<Collider> colliders = new List<Collider>(All<Collider>());
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++)
