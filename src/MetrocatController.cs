@@ -88,13 +88,13 @@ public class MetrocatController : MonoBehaviour
             playerBody.position = new Vector3(6f, 2f, -114f);
         }
 
-        // Input is ignored for the first 10 frames of the end screen, so a key or button held
-        // while reaching the exit does not skip it.
+        // Input is ignored for the first 10 frames of the end screen, and only a fresh press counts,
+        // so a key or button held while reaching the exit does not skip it.
         if (endScreenActive && endScreenDelay < 10)
         {
             endScreenDelay++;
         }
-        if (endScreenActive && endScreenDelay >= 10 && Input.GetKeyDown("return") || (endScreenActive && endScreenDelay >= 10 && Input.GetKeyDown(KeyCode.F) || (endScreenActive && endScreenDelay >= 10 && Input.GetAxis("Fire1") > 0) || (endScreenActive && endScreenDelay >= 10 && Input.GetAxis("Fire2") > 0)))
+        if (endScreenActive && endScreenDelay >= 10 && Input.GetKeyDown("return") || (endScreenActive && endScreenDelay >= 10 && Input.GetKeyDown(KeyCode.F) || (endScreenActive && endScreenDelay >= 10 && Input.GetButtonDown("Fire1")) || (endScreenActive && endScreenDelay >= 10 && Input.GetButtonDown("Fire2"))))
         {
             SceneManager.LoadScene(2);
         }

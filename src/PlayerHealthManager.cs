@@ -43,10 +43,13 @@ public class PlayerHealthManager : MonoBehaviour {
 		}		
 		
 		// Any other pending damage drains two points per frame, so 10 points take five frames to
-		// tick away.
+		// tick away; an odd last point drains alone.
 		if(healthToDraw >= 2){
 			currentHealth -= 2;
 			healthToDraw -= 2;
+		} else if(healthToDraw == 1){
+			currentHealth -= 1;
+			healthToDraw = 0;
 		}
 		
 		// Cat food heals nine, and if that would reach or pass the starting health, health is
@@ -79,10 +82,9 @@ public class PlayerHealthManager : MonoBehaviour {
 			ammoText.text = blasterAmmo.ToString();
 		}
 	
-		// The cap test uses the pending amount, but the increase is a fixed eight per frame, and
-		// the pending total resets to zero.
+		// The whole pending amount is added, up to the maximum, and the pending total resets to zero.
 		if(blasterAmmoToAdd > 0 && blasterAmmo + blasterAmmoToAdd < blasterAmmoMaximum){
-			blasterAmmo += 8;
+			blasterAmmo += blasterAmmoToAdd;
 			blasterAmmoToAdd = 0;
 		}	
 		

@@ -347,6 +347,12 @@ public class JobTests
 		Game.Press("e");
 		Assert.Equal(0, Engine.sceneIndex);
 
+		// A fire button held while walking into the exit does not skip the end screen.
+		Game.Load(1);
+		Game.At("First Person Player").position = new Vector3(0, 1, -40);
+		Game.Run(12, "fire1");
+		Assert.Equal(1, Engine.sceneIndex);
+
 		Game.Load(2);
 		Game.Press("f");
 		Assert.True(Engine.quit);

@@ -227,6 +227,7 @@ namespace UnityEngine
 		public static bool GetKeyDown(string name) { return held.Contains(name) && !previous.Contains(name); }
 		public static bool GetKeyDown(KeyCode key) { return GetKeyDown(Name(key)); }
 		public static bool GetKey(KeyCode key) { return held.Contains(Name(key)); }
+		public static bool GetButtonDown(string button) { return GetKeyDown(button.ToLowerInvariant()); }
 
 		public static float GetAxis(string axis)
 		{
