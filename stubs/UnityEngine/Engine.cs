@@ -98,7 +98,6 @@ namespace UnityEngine
 					Send(c, "Start");
 				}
 
-			Time.deltaTime = 0.02f * Time.timeScale;
 			fixedTime += 0.02 * Time.timeScale;
 			while (fixedTime >= Time.fixedDeltaTime - 1e-6)
 			{
