@@ -17,10 +17,10 @@ public class GunController : MonoBehaviour {
 				player.blasterAmmo = player.blasterAmmo - 1;
 				
 				shotCounter = timeBetweenShots;
-				BulletController_Blaster newBullet = Instantiate (bullet, firePoint.position, firePoint.rotation) as BulletController_Blaster;
+				BulletController_Blaster newBullet = Instantiate (bullet, firePoint.position, firePoint.rotation);
 				newBullet.speed = bulletSpeed;
 				
-				BulletMuzzle muzzleSpawn = Instantiate (muzzle, firePoint.position, firePoint.rotation) as BulletMuzzle;
+				Instantiate (muzzle, firePoint.position, firePoint.rotation);
 			}
 			
 		}

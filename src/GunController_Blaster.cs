@@ -35,7 +35,7 @@ public class GunController_Blaster : MonoBehaviour {
 		
 		    if (isHitting == true && meleeCooldown == false)
 			{		
-				BulletController_Melee meleeSpawn = Instantiate (melee, firePoint.position, firePoint.rotation) as BulletController_Melee;
+				Instantiate (melee, firePoint.position, firePoint.rotation);
 				
 				anim.Play("Blaster_MeleeHit");
 				
@@ -60,10 +60,10 @@ public class GunController_Blaster : MonoBehaviour {
 				reduceBullet = true;
 				player.blasterAmmo = player.blasterAmmo - 1;
 				
-				BulletController_Blaster newBullet = Instantiate (bullet, firePoint.position, firePoint.rotation) as BulletController_Blaster;
+				BulletController_Blaster newBullet = Instantiate (bullet, firePoint.position, firePoint.rotation);
 				newBullet.speed = bulletSpeed;
 				
-				BulletMuzzle muzzleSpawn = Instantiate (muzzle, firePoint.position, firePoint.rotation) as BulletMuzzle;
+				Instantiate (muzzle, firePoint.position, firePoint.rotation);
 				
 				anim.Play("Blaster_Firing");
 				

@@ -7,8 +7,6 @@ public class GunModel : MonoBehaviour
 	void Start ()
 	{
 		
-		CharacterController metorcatComponent = GetComponent<CharacterController>();
-		
 	}
 	
 	// Update is called once per frame

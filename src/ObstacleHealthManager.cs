@@ -17,10 +17,10 @@ public class ObstacleHealthManager : MonoBehaviour {
 		// At zero or below, four debris pieces spawn, two of each prefab, each within two units of
 		// the centre on every axis.
 		if(currentHealth <= 0){
-			DebrisPiece newDebris = Instantiate(debris, new Vector3(transform.position.x + Random.Range(-2.0f, 2.0f), transform.position.y + Random.Range(-2.0f, 2.0f), transform.position.z + Random.Range(-2.0f, 2.0f)), transform.rotation);
-			DebrisPiece newDebris2 = Instantiate(debris2, new Vector3( transform.position.x + Random.Range(-2.0f, 2.0f), transform.position.y + Random.Range(-2.0f, 2.0f), transform.position.z + Random.Range(-2.0f, 2.0f)), transform.rotation);
-			DebrisPiece newDebris3 = Instantiate(debris, new Vector3( transform.position.x + Random.Range(-2.0f, 2.0f), transform.position.y + Random.Range(-2.0f, 2.0f), transform.position.z + Random.Range(-2.0f, 2.0f)), transform.rotation);
-			DebrisPiece newDebris4 = Instantiate(debris2, new Vector3(transform.position.x + Random.Range(-2.0f, 2.0f), transform.position.y + Random.Range(-2.0f, 2.0f), transform.position.z + Random.Range(-2.0f, 2.0f)), transform.rotation);
+			Instantiate(debris, new Vector3(transform.position.x + Random.Range(-2.0f, 2.0f), transform.position.y + Random.Range(-2.0f, 2.0f), transform.position.z + Random.Range(-2.0f, 2.0f)), transform.rotation);
+			Instantiate(debris2, new Vector3( transform.position.x + Random.Range(-2.0f, 2.0f), transform.position.y + Random.Range(-2.0f, 2.0f), transform.position.z + Random.Range(-2.0f, 2.0f)), transform.rotation);
+			Instantiate(debris, new Vector3( transform.position.x + Random.Range(-2.0f, 2.0f), transform.position.y + Random.Range(-2.0f, 2.0f), transform.position.z + Random.Range(-2.0f, 2.0f)), transform.rotation);
+			Instantiate(debris2, new Vector3(transform.position.x + Random.Range(-2.0f, 2.0f), transform.position.y + Random.Range(-2.0f, 2.0f), transform.position.z + Random.Range(-2.0f, 2.0f)), transform.rotation);
 			// Destroying the obstacle right after spawning keeps the debris from being spawned
 			// again on the next frame.
 			Destroy(gameObject);
