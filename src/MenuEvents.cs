@@ -85,7 +85,7 @@ public class MenuEvents : MonoBehaviour
 		optionsMusic.text = "Music Volume: " + thePlayer.musicVolume.ToString();
 		optionsMouse.text = "Mouse Sensitivity: " + thePlayer.mouseSensitivity.ToString();
 
-		Cursor.visible = (false);
+		Cursor.visible = false;
 
     }
 

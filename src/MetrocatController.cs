@@ -136,7 +136,7 @@ public class MetrocatController : MonoBehaviour
 
 		if (shotCounter > 0f)
 		{
-			shotCounter -= 1f * 0.1f;
+			shotCounter -= 0.1f;
 		}
 		
 		//Melee Cooldown
@@ -160,7 +160,7 @@ public class MetrocatController : MonoBehaviour
         {
             // restartTime grows by 0.1 per frame, so the scene reloads after about 20 frames at
             // zero health.
-            restartTime += 1f * 0.1f;
+            restartTime += 0.1f;
             if (restartTime >= 2)
             {
                 SceneManager.LoadScene(1);

@@ -23,7 +23,7 @@ public class MouseLook : MonoBehaviour
 
 	public MetrocatController thePlayer;
 	public MenuEvents menu;
-	// Set by a gun while it fires; GunController clears it whenever it is idle.
+	// GunController clears this whenever the gun is idle.
 	public bool cameraShake;
 
 
@@ -38,8 +38,8 @@ public class MouseLook : MonoBehaviour
 		
 		// While a menu is open, both sensitivities are zeroed so the view stays frozen.
 		if(menu.menuActive == true){
-			sensitivityX = (0);
-			sensitivityY = (0);
+			sensitivityX = 0;
+			sensitivityY = 0;
 		}	
 	
 		if (axes == RotationAxes.MouseXAndY)

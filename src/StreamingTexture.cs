@@ -15,8 +15,8 @@ public class StreamingTexture : MonoBehaviour {
 	void FixedUpdate () {
 		// The offsets grow without limit each physics step; texture wrapping makes the scroll
 		// repeat.
-		offset = offset = offset + scrollSpeed;
-		offset2 = offset2 = offset2 - scrollSpeed2;
+		offset = offset + scrollSpeed;
+		offset2 = offset2 - scrollSpeed2;
 		
 		// Using .material creates a copy of the material for this renderer only.
 		rend.material.mainTextureOffset = new Vector2(offset, offset2);
