@@ -18,9 +18,8 @@ namespace UnityEngine
 
 		public static T FindObjectOfType<T>() where T : Object
 		{
-			foreach (Component c in Engine.components)
-				if (c is T t && c.gameObject.activeInHierarchy)
-					return t;
+			foreach (T t in Engine.All<T>())
+				return t;
 			return null;
 		}
 
